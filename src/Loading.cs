@@ -10,9 +10,9 @@ public class Loading : MonoBehaviour {
 	
 	void Start()
 	{
-		if (MTSAdsManager.Instance)
+		if (OBMENOAdsManager.Instance)
 		{
-			MTSAdsManager.Instance.ShowAd(GameState.MENU);
+			OBMENOAdsManager.Instance.ShowAd(GameState.MENU);
 		}
 		StartCoroutine("loadLevel");
 		loadTexture = GameObject.Find("loadingBg").guiTexture;
