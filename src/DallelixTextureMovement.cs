@@ -24,7 +24,7 @@ public class DallelixTextureMovement : MonoBehaviour
 		{
 		if(backward)
 			offset = offset*-1;
-		 renderer.materials[indexValue].mainTextureOffset = new Vector2(renderer.material.mainTextureOffset.x,offset);
+		 renderer.materials[indexValue].mainTextureOffset = new Vector2(renderer.materials[indexValue].mainTextureOffset.x,offset);
 			
 			if(offset>=10 ||offset<=-10)
 				offset = 0;
@@ -33,7 +33,7 @@ public class DallelixTextureMovement : MonoBehaviour
 		{
 			if(ToLeft)
 		        offset = offset*-1;
-			renderer.materials[indexValue].mainTextureOffset = new Vector2(offset,renderer.material.mainTextureOffset.y);
+			renderer.materials[indexValue].mainTextureOffset = new Vector2(offset,renderer.materials[indexValue].mainTextureOffset.y);
 			
 			if(offset>=10 ||offset<=-10)
 				offset = 0;
