@@ -399,8 +399,11 @@ namespace UnityEngine {
 		public static void Tap(Vector3 point) {
 			Input.mousePosition = point;
 			Input.tapped = true;
-			Frame();
-			Input.tapped = false;
+			try {
+				Frame();
+			} finally {
+				Input.tapped = false;
+			}
 		}
 
 		internal static object Call(MonoBehaviour b, string method, object value = null) {
