@@ -16,9 +16,11 @@ public class DallelixTextureMovement : MonoBehaviour
 	public float AnimationSpeed = 1f;
 	void FixedUpdate() {
 		
-		// Offset follows elapsed time, so scroll position depends only on Time.time and
-		// AnimationSpeed.
-		offset = Time.time*AnimationSpeed;
+		if(!StartAnimation)
+			return;
+		// Offset follows elapsed time, wrapped at 10, so scroll position depends only on Time.time
+		// and AnimationSpeed.
+		offset = Time.time*AnimationSpeed % 10;
 		
 		if(front)
 		{
