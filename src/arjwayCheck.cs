@@ -51,6 +51,7 @@ public class arjwayCheck : MonoBehaviour
                 targetwaypoint = 0;
                 if (!loop) {
                     this.enabled = false;
+                    return;
                 }
            
             }
@@ -58,7 +59,7 @@ public class arjwayCheck : MonoBehaviour
 		
      _transform.position = Vector3.MoveTowards(_transform.position, waypoints[targetwaypoint].position, Time.deltaTime * speed);
 		}
-		if(targettolook.gameObject)
+		if(targettolook)
 		{
 			transform.LookAt(targettolook.gameObject.transform);
 		}
