@@ -60,19 +60,23 @@ public class GameSceneTests : Play {
 	}
 
 	[Fact]
-	public void TheRoadTextureScrollsEitherAxisEitherWayAndKeepsTheOtherAxis() {
+	public void TheRoadTextureScrollsEitherAxisEitherWayKeepsTheOtherAxisAndHoldsWhenStopped() {
 		GameObject road = Find("RoadSurface");
 		var scroll = road.GetComponent<DallelixTextureMovement>();
 		Material lines = road.GetComponent<Renderer>().materials[1];
-		Assert.Equal(new Vector2(0.5f, Time.time), lines.mainTextureOffset);
+		Assert.Equal(new Vector2(0.5f, Time.time % 10), lines.mainTextureOffset);
 		scroll.backward = true;
 		Host.Frame();
-		Assert.Equal(new Vector2(0.5f, -Time.time), lines.mainTextureOffset);
+		Assert.Equal(new Vector2(0.5f, -Time.time % 10), lines.mainTextureOffset);
 		scroll.front = false;
 		scroll.ToLeft = true;
 		float y = lines.mainTextureOffset.y;
 		Host.Frame();
-		Assert.Equal(new Vector2(-Time.time, y), lines.mainTextureOffset);
+		Assert.Equal(new Vector2(-Time.time % 10, y), lines.mainTextureOffset);
+		Vector2 held = lines.mainTextureOffset;
+		scroll.StartAnimation = false;
+		Host.Frame();
+		Assert.Equal(held, lines.mainTextureOffset);
 	}
 
 	[Fact]
@@ -92,6 +96,12 @@ public class GameSceneTests : Play {
 		Host.Run(12);
 		Assert.True(Find("ThiefCar").GetComponent<arjwayCheck>().enabled);
 		Assert.True(Vector3.Distance(Find("ThiefCar").transform.position, Find("waypoint2").transform.position) > 10);
+
+		// With no target to look at, it still moves and only skips the look.
+		Find("ThiefCar").GetComponent<arjwayCheck>().targettolook = null;
+		Vector3 at = Find("ThiefCar").transform.position;
+		Host.Frame();
+		Assert.NotEqual(at, Find("ThiefCar").transform.position);
 	}
 
 	[Fact]
