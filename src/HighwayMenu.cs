@@ -379,8 +379,7 @@ public class HighwayMenu : MonoBehaviour {
 				AvailableMoney_txt.text = "$ "+HighWayTotalCoins;
 				PlayerPrefs.SetInt(gameEnum.TotalCoins,int.Parse(HighWayTotalCoins.ToString()));
 				PlayerPrefs.Save();
-				// Ownership in memory is set now, but the flag below is not followed by another
-				// Save, so it waits until PlayerPrefs saves again.
+				// Ownership in memory is set now; the flag below is saved once it is set.
 				CarsBuyed[PoliceCarNumber] = 1;
 				
 				costbox_gui.enabled = false;
@@ -430,7 +429,7 @@ public class HighwayMenu : MonoBehaviour {
 		   		{
 		   			PlayerPrefs.SetString(gameEnum.car8,"true");
 		   		}
-		   		
+		   		PlayerPrefs.Save();
 		}
 		
 	
