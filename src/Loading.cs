@@ -10,6 +10,7 @@ public class Loading : MonoBehaviour {
 	
 	void Start()
 	{
+		loadNow = false;
 		if (OBMENOAdsManager.Instance)
 		{
 			OBMENOAdsManager.Instance.ShowAd(GameState.MENU);

@@ -17,7 +17,6 @@ public abstract class Play {
 		HighwayMenu.PoliceCarNumber = 0;
 		HighwayMenu.CarsBuyed = new[] { 1, 0, 0, 0, 0, 0, 0, 0, 0, 0 };
 		HighwayMenu.callstore = false;
-		Loading.loadNow = false;
 		carControlls.TheifDied = false;
 		SoundController.isSoundPause = false;
 		AudioListener.volume = 1;
