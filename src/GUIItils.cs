@@ -2,27 +2,27 @@ using UnityEngine;
 
 public class GUIItils : MonoBehaviour 
 {	
-	private static float zval, xval, xdashval, ydashval;
+	private static float heightDivisor, aspectRatio, scaledWidth, widthDivisor;
 	
 	public static float buttonwidth, buttonheight, pageres, minscreen;
-	private static void xfun(float buttonwidth,  float buttonheight)
+	private static void findAspectRatio(float buttonwidth,  float buttonheight)
 	{
-		xval = (buttonwidth/buttonheight);
+		aspectRatio = (buttonwidth/buttonheight);
 	}
 	
-	private static void xdashfun(float buttonwidth,float pageres, float minscreen)
+	private static void findScaledWidth(float buttonwidth,float pageres, float minscreen)
 	{
-		xdashval = ((buttonwidth * minscreen)/pageres);
+		scaledWidth = ((buttonwidth * minscreen)/pageres);
 	}
 	
-	private static void ydashfun(float minscreen, float xdashval)
+	private static void findWidthDivisor(float minscreen, float scaledWidth)
 	{
-		ydashval = minscreen/xdashval;
+		widthDivisor = minscreen/scaledWidth;
 	}
 	
-	private static void zfun()
+	private static void findHeightDivisor()
 	{
-		zval = xval * ydashval;
+		heightDivisor = aspectRatio * widthDivisor;
 	}
 	
 	/// <summary>
@@ -36,21 +36,21 @@ public class GUIItils : MonoBehaviour
 		float width_des = 1280;
 		float height_des = 480;
 		
-		GUITexture aa = GameObject.Find(buttonName).guiTexture;
+		GUITexture button = GameObject.Find(buttonName).guiTexture;
 		
-		float bWidth = aa.gameObject.guiTexture.pixelInset.width;
+		float bWidth = button.pixelInset.width;
 		
-		float bHeight = aa.gameObject.guiTexture.pixelInset.height;
+		float bHeight = button.pixelInset.height;
 		
 		// Order matters: each step reads the static result of the one before.
-		xfun(bWidth,bHeight);
-		xdashfun(bWidth, width_des, height_des);
-		ydashfun(height_des, xdashval);
-		zfun();
+		findAspectRatio(bWidth,bHeight);
+		findScaledWidth(bWidth, width_des, height_des);
+		findWidthDivisor(height_des, scaledWidth);
+		findHeightDivisor();
 		// Reduces to width bWidth*Screen.width/1280 and height bHeight*Screen.width/1280; a 128x64
 		// inset on a 640-wide screen becomes 64x32.
-		aa.pixelInset = new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
-		return aa;
+		button.pixelInset = new Rect(0,0,Screen.width/widthDivisor,Screen.width/heightDivisor);
+		return button;
 	}
 	
 }
