@@ -40,8 +40,8 @@ public class HighwayMenu : MonoBehaviour {
 	public static int[] CarsBuyed = {1,0,0,0,0,0,0,0,0,0};
 	bool clickNow = true;
 	public string pageIs = "UpgradePage";
-	GameObject bb;
-	GameObject bb2;
+	GameObject outgoingCar;
+	GameObject incomingCar;
 	public static int[] RewardsToEarn = {5000,10000,5000,15000,5000};
 	public static float TotalCoins = 0.0f;
 	public static int KilledTheifs = 0;
@@ -437,14 +437,14 @@ public class HighwayMenu : MonoBehaviour {
 		// removeclick restores it about 2.5 s later.
 		if(pageIs == "UpgradePage")
 		{
-					// The upper bound stops the index at 6, the last priced car. The outgoing car
-					// goes to bb and the incoming one to bb2 for the slide animation.
+					// The upper bound stops the index at 6, the last priced car. Both cars are kept
+					// for the slide animation.
 					if(nextarrow.GetScreenRect().Contains(Input.mousePosition) && PoliceCarNumber < 6){
 				pageIs = "ClickedNext";
 					runnRotation = true;
-		                      bb = PoliceCars[PoliceCarNumber];
+		                      outgoingCar = PoliceCars[PoliceCarNumber];
 						      PoliceCars[PoliceCarNumber+1].SetActive(true);
-				              bb2 = PoliceCars[PoliceCarNumber+1];
+				              incomingCar = PoliceCars[PoliceCarNumber+1];
 						            // objectRotation reads this sign during the swap; it is 1 for
 						            // next and -1 for previous.
 						            objectRotation.PosNegative = 1;
@@ -480,9 +480,9 @@ public class HighwayMenu : MonoBehaviour {
 			if(prevarrow.GetScreenRect().Contains(Input.mousePosition) && prevarrow.enabled && !Inminiscreen){
 				pageIs = "ClickedPrev";
 					runnRotation = true;
-		                           	 bb = PoliceCars[PoliceCarNumber];
+		                           	 outgoingCar = PoliceCars[PoliceCarNumber];
 						        	 PoliceCars[PoliceCarNumber-1].SetActive(true);
-				              		 bb2 = PoliceCars[PoliceCarNumber-1];
+				              		 incomingCar = PoliceCars[PoliceCarNumber-1];
 						 				PoliceCarNumber --;
 						             objectRotation.PosNegative = -1;
 
@@ -525,8 +525,8 @@ public class HighwayMenu : MonoBehaviour {
 		// centre, and the arrows are toggled at the ends.
 		if(pageIs == "ClickedPrev")
 		{
-			bb.transform.position = Vector3.Lerp(bb.transform.position, dummypos2.transform.position, Time.deltaTime * 2);
-					bb2.transform.position = Vector3.Lerp(bb2.transform.position, dummypos3.transform.position, Time.deltaTime * 2);	
+			outgoingCar.transform.position = Vector3.Lerp(outgoingCar.transform.position, dummypos2.transform.position, Time.deltaTime * 2);
+					incomingCar.transform.position = Vector3.Lerp(incomingCar.transform.position, dummypos3.transform.position, Time.deltaTime * 2);	
 			
 			if(PoliceCarNumber == 0){
 				prevarrow.enabled = false;
@@ -541,8 +541,8 @@ public class HighwayMenu : MonoBehaviour {
 		if(pageIs == "ClickedNext")
 		{
 			// Going forward, the outgoing car leaves toward dummypos1 instead.
-			bb.transform.position = Vector3.Lerp(bb.transform.position, dummypos1.transform.position, Time.deltaTime * 2);
-			bb2.transform.position = Vector3.Lerp(bb2.transform.position, dummypos3.transform.position, Time.deltaTime * 2);	
+			outgoingCar.transform.position = Vector3.Lerp(outgoingCar.transform.position, dummypos1.transform.position, Time.deltaTime * 2);
+			incomingCar.transform.position = Vector3.Lerp(incomingCar.transform.position, dummypos3.transform.position, Time.deltaTime * 2);	
 			
 		    if (PoliceCarNumber > 0){
 				prevarrow.enabled = true;
