@@ -11,7 +11,7 @@ public class PathChanger : MonoBehaviour
 	public static int LastCurveNum;
 	private int maxPath = 3;
 	private int minPath = 1;
-	private int R;
+	private int nextCurveNum;
 	private GameObject p2;
 	private int RC;
 	
@@ -21,7 +21,7 @@ public static Vector3 tempPos;
 public static string pathTrig;
 public static int Pnum;
 	private GameObject ChildFallingPath2;
-	public static UnityEngine.GameObject mainRef_dallelix = null;
+	public static GameObject mainRef_dallelix = null;
 public static bool crashNow;
 	public static GameObject Main_pathChanger;
 	void Start ()
@@ -33,7 +33,7 @@ mainRef_dallelix = GameObject.Find("p0");
 	newCurve = GameObject.Find("Turn0");
 		CurrentCurveTrigger = GameObject.Find("PathTrigger0");
 		
-	R = 0;
+	nextCurveNum = 0;
 	RC = 0;
 		LastCurveNum = 0;
 	}
@@ -60,9 +60,9 @@ else
 		{
 		 maxPath = 7;
 			minPath = 0;
-		// Integer Random.Range excludes the max, so R is 0 to 7. AllPaths_go, PathTriggers_go and
+		// Integer Random.Range excludes the max, so nextCurveNum is 0 to 7. AllPaths_go, PathTriggers_go and
 		// P_go must share this index and hold at least 8 entries.
-		R = Random.Range(minPath,maxPath+1);
+		nextCurveNum = Random.Range(minPath,maxPath+1);
 		AllPaths.mee.StartPathh.SetActive(false);
 			// Number after the first four characters, e.g. "Turn3" gives 3; a non-numeric suffix
 			// throws.
@@ -77,23 +77,23 @@ else
 			}
 				
 			TracksCalledtimes++;
-			// Avoids repeating the current piece: R equal to it moves up one, and past 7 drops
+			// Avoids repeating the current piece: nextCurveNum equal to it moves up one, and past 7 drops
 			// back, so 7 becomes 6.
-			if(R == newCurveName)
+			if(nextCurveNum == newCurveName)
 			{
-				R++;
-				if(R >= maxPath+1)
+				nextCurveNum++;
+				if(nextCurveNum >= maxPath+1)
 				{
-					R-=2;
+					nextCurveNum-=2;
 				}
 			}
-			newCurve = AllPaths.mee.AllPaths_go[R];
+			newCurve = AllPaths.mee.AllPaths_go[nextCurveNum];
 			mainRef_dallelix.transform.parent = mainRef_dallelix.transform.parent.parent;
 			newCurve.transform.position = new Vector3(mainRef_dallelix.transform.position.x,-0.2215651f,-20.74515f);
 			// Must run before the next line, which replaces CurrentCurveTrigger.
 			mainRef_dallelix.transform.parent = CurrentCurveTrigger.transform.parent;
-			CurrentCurveTrigger = AllPaths.mee.PathTriggers_go[R];
-			mainRef_dallelix = AllPaths.mee.P_go[R];
+			CurrentCurveTrigger = AllPaths.mee.PathTriggers_go[nextCurveNum];
+			mainRef_dallelix = AllPaths.mee.P_go[nextCurveNum];
 		}
 		
 	}
