@@ -13,9 +13,9 @@ public class SoundController : MonoBehaviour
 	void Update()
 	{				
 		if(isSoundPause)
-			transform.guiTexture.texture = soundOff;
+			guiTexture.texture = soundOff;
 		else
-			transform.guiTexture.texture = soundON;
+			guiTexture.texture = soundON;
 		
 		if(Input.GetMouseButtonDown(0))
 		{

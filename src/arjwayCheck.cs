@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 public class arjwayCheck : MonoBehaviour
 {
-   public UnityEngine.Transform[] waypoints;
+   public Transform[] waypoints;
    public float waypointRadius = 1f;
    public float speed = 2f;
    public bool loop = false;
@@ -16,7 +16,7 @@ public class arjwayCheck : MonoBehaviour
    private Transform _transform;
 
 	private bool isstart;
-	public UnityEngine.GameObject targettolook;
+	public GameObject targettolook;
 	private int count;
 	
 	private GameObject lookat;
@@ -61,7 +61,7 @@ public class arjwayCheck : MonoBehaviour
 		}
 		if(targettolook)
 		{
-			transform.LookAt(targettolook.gameObject.transform);
+			transform.LookAt(targettolook.transform);
 		}
     }
 
