@@ -378,8 +378,7 @@ public class HighwayMenu : MonoBehaviour {
 				HighWayTotalCoins -= CarPrices[PoliceCarNumber];
 				AvailableMoney_txt.text = "$ "+HighWayTotalCoins;
 				PlayerPrefs.SetInt(gameEnum.TotalCoins,int.Parse(HighWayTotalCoins.ToString()));
-				PlayerPrefs.Save();
-				// Ownership in memory is set now; the flag below is saved once it is set.
+				// Ownership in memory is set now; the coins and the flag below are saved together.
 				CarsBuyed[PoliceCarNumber] = 1;
 				
 				costbox_gui.enabled = false;
